@@ -20,7 +20,7 @@ namespace AutomaticUpdateChecker.Postfixes
                 // Any request error ends the whole check after one message box.
                 if (!string.IsNullOrEmpty(www.error))
                 {
-                    PanelManager.Instance.ShowMessageBox("ERROR", "There was an issue contacting the update server.\n$" + www.error, true);
+                    PanelManager.Instance.ShowMessageBox("ERROR", "There was an issue contacting the update server.\n" + www.error, true);
                     return;
                 }
                 string[] availablePlugins = www.text.Split('\n');
